@@ -629,6 +629,7 @@ namespace LoggingDemoCSharp
 																		  this.GroupBox6,
 																		  this.GroupBox8});
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+			this.KeyPreview = true;
 			this.Menu = this.MainMenu1;
 			this.Name = "MainForm";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
