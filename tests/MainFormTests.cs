@@ -22,6 +22,7 @@ namespace LoggingDemoCSharp.Tests
 	{
 		private readonly string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 		private readonly string previousDirectory = Environment.CurrentDirectory;
+		private readonly string previousPath = Environment.GetEnvironmentVariable("PATH");
 		// Caption and text of every dialog that opened, in order; the tests' timer closed them
 		private readonly List<string> dialogs = new List<string>();
 
@@ -36,6 +37,7 @@ namespace LoggingDemoCSharp.Tests
 		{
 			ITLogLib.Deinitialize();
 			Environment.CurrentDirectory = previousDirectory;
+			Environment.SetEnvironmentVariable("PATH", previousPath);
 			Directory.Delete(root, true);
 		}
 
@@ -249,36 +251,18 @@ namespace LoggingDemoCSharp.Tests
 		}
 
 		[Fact]
-		public void CreateLogMsg_WritesTenMessages()
+		public void CreateLogMsgCreateAndParameterizedConstructor_EachWriteTenMessages()
 		{
 			Run(form =>
 			{
 				form.btnInitITLogLib.PerformClick();
-				form.btnLogUsingITOutputLogChannelCreateLogMsg.PerformClick();
+				Button[] buttons = { form.btnLogUsingITOutputLogChannelCreateLogMsg, form.btnLogUsingITLogMsgDirectlyWithCreate, form.btnLogUsingITLogMsgDirectlyWithParamCtor };
+				for (int i = 0; i < buttons.Length; i++)
+				{
+					buttons[i].PerformClick();
+					Assert.Equal(Numbers(10), Texts("StdLog").Skip(10 * i));
+				}
 			});
-			Assert.Equal(Numbers(10), Texts("StdLog"));
-		}
-
-		[Fact]
-		public void Create_WritesTenMessages()
-		{
-			Run(form =>
-			{
-				form.btnInitITLogLib.PerformClick();
-				form.btnLogUsingITLogMsgDirectlyWithCreate.PerformClick();
-			});
-			Assert.Equal(Numbers(10), Texts("StdLog"));
-		}
-
-		[Fact]
-		public void ParameterizedConstructor_WritesTenMessages()
-		{
-			Run(form =>
-			{
-				form.btnInitITLogLib.PerformClick();
-				form.btnLogUsingITLogMsgDirectlyWithParamCtor.PerformClick();
-			});
-			Assert.Equal(Numbers(10), Texts("StdLog"));
 		}
 
 		[Fact]
@@ -309,7 +293,7 @@ namespace LoggingDemoCSharp.Tests
 		}
 
 		[Fact]
-		public void LogfileName_IsShown_AndViewHandsTheLogfileToTheViewer()
+		public void FileNames_AreShown_AndViewAndEditHandTheFilesToTheViewer()
 		{
 			string opened = FakeViewer();
 			Run(form =>
@@ -317,23 +301,11 @@ namespace LoggingDemoCSharp.Tests
 				form.btnInitITLogLib.PerformClick();
 				form.btnShowNameOfCurrentLogfile.PerformClick();
 				form.btnShowLogfileInITLogBook.PerformClick();
-			});
-			Assert.Equal(new[] { "Success: Current LogFile: " + LogFile("StdLog") }, dialogs);
-			Assert.Equal(new[] { LogFile("StdLog") }, WaitForLines(opened, 1));
-		}
-
-		[Fact]
-		public void ConfigFileName_IsShown_AndEditHandsTheConfigFileOn()
-		{
-			string opened = FakeViewer();
-			Run(form =>
-			{
-				form.btnInitITLogLib.PerformClick();
 				form.btnShowNameOfCfgFile.PerformClick();
 				form.btnEditCfgFile.PerformClick();
 			});
-			Assert.Equal(new[] { "Config file: " + ConfigFile }, dialogs);
-			Assert.Equal(new[] { ConfigFile }, WaitForLines(opened, 1));
+			Assert.Equal(new[] { "Success: Current LogFile: " + LogFile("StdLog"), "Config file: " + ConfigFile }, dialogs);
+			Assert.Equal(new[] { ConfigFile, LogFile("StdLog") }, WaitForLines(opened, 2).OrderBy(file => file));
 		}
 
 		[Theory]
