@@ -891,9 +891,9 @@ namespace LoggingDemoCSharp
 			try
 			{
 				// A null result means the open failed, and the reason is read from LastErrorCode.
-				iTechSoftware.ITLogLib2.ITOutputLogChannel opledLC = iTechSoftware.ITLogLib2.ITLogLib.OpenLogChannel(SelLogChannelName);
+				iTechSoftware.ITLogLib2.ITOutputLogChannel openedLogCh = iTechSoftware.ITLogLib2.ITLogLib.OpenLogChannel(SelLogChannelName);
 				
-				if (opledLC == null)
+				if (openedLogCh == null)
 				{
 					MsgBoxForFailedMethodCall("OpenLogChannel");
 					return;
